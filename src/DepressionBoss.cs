@@ -44,7 +44,7 @@ public class DepressionBoss : MonoBehaviour {
 
     void Die()
     {
-
+        Destroy(gameObject);
     }
 
     void Attack()
