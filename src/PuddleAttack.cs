@@ -37,8 +37,7 @@ public class PuddleAttack : MonoBehaviour {
 
     void OnTriggerEnter(Collider col)
     {
-        // Trigger checks the name Player while the stored reference is PlayerMain.
-        if (col.gameObject.name == "Player")
+        if (col.gameObject.name == "PlayerMain")
         {
             // Only one debuff is added, so re-entering does not stack damage.
             if (!player.GetComponent<HealthDebuff>())
