@@ -33,6 +33,6 @@ public abstract class Play
 
 	protected static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 	protected static PlayerScript Player => Find<PlayerScript>("PlayerMain");
-	protected int Count(string text) => log.ToString().Split(text).Length - 1;
+	protected int Count(string text) => Log.Split(text).Length - 1;
 	protected string Log => log.ToString();
 }

@@ -21,7 +21,7 @@ public class PlayerTests : Play
 	}
 
 	[Fact]
-	public void NoDodgeAt35StaminaOrLessNorWhileSprinting()
+	public void NoDodgeWithoutOver35StaminaNorWhileSprinting()
 	{
 		Start(1);
 		Run(30, KeyCode.W);
