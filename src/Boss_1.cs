@@ -49,6 +49,8 @@ public class Boss_1 : MonoBehaviour
 		lastShot = 0;
 		source = GetComponent<AudioSource>();
 		timeofdeath = 0;
+		// A reload destroys any puddle before it can clear the static flag.
+		puddleState = 0;
 	}
 
 	void Update()

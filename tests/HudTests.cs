@@ -20,6 +20,10 @@ public class HudTests : Play
 		Player.EffectHealth(-25);
 		Run(1);
 		Assert.Equal(new[] { "HealthBar 300", "Stamina 400", "Enemy 400" }, GUI.drawn.Select(d => d.text + " " + d.rect.width));
+		// A puddle is out when the player dies.
+		Run(220, KeyCode.W);
+		Run(200);
+		Assert.NotNull(GameObject.Find("Puddle(Clone)"));
 		Player.EffectHealth(-100);
 		Run(1);
 		Assert.Equal(0, Time.timeScale);
@@ -30,6 +34,9 @@ public class HudTests : Play
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(100, Player.health);
 		Assert.False(Screen.showCursor);
+		Run(220, KeyCode.W);
+		Run(200);
+		Assert.NotNull(GameObject.Find("Puddle(Clone)"));
 	}
 
 	[Fact]

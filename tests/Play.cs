@@ -17,8 +17,6 @@ public abstract class Play
 	protected void Start(int level)
 	{
 		Console.SetOut(log);
-		// A fresh run of the game starts with no puddle out.
-		Boss_1.puddleState = 0;
 		Program.Load(level);
 	}
 
