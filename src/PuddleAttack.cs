@@ -23,9 +23,10 @@ public class PuddleAttack : MonoBehaviour {
 
         if (Time.time >= duration)
         {
-			// Clears the boss flag so another puddle may spawn.
+			// Clears the boss flag so another puddle may spawn, and takes the drain with it.
 			Boss_1.puddleState = 0;
             Destroy(gameObject);
+            Destroy(player.GetComponent<HealthDebuff>());
         }
 
         // Moving away by more than 12 in origin-distance terms removes the drain.

@@ -132,8 +132,14 @@ public class BossTests : Play
 		var first = Spawned("Puddle");
 		Run(780);
 		Assert.Single(Engine.scene, g => g.name == "Puddle(Clone)");
-		Run(120);
+		for (int i = 0; i < 120 && first; i++)
+		{
+			Run(1);
+		}
 		Assert.False(first);
+		// The drain goes with the puddle, though the player stays on it.
+		Assert.Null(Player.GetComponent<HealthDebuff>());
+		Run(120);
 		Assert.Single(Engine.scene, g => g.name == "Puddle(Clone)");
 	}
 
