@@ -63,9 +63,8 @@ public class Boss_1 : MonoBehaviour
 			Die();
 		}
 		
-		// Proximity is a difference of distances from the origin; staying under 4 for over 2
-		// seconds triggers a puddle.
-		if (Mathf.Abs(PlayerScript.playerPos.magnitude - transform.position.magnitude) < 4)
+		// Staying within 4 of the boss for over 2 seconds triggers a puddle.
+		if ((PlayerScript.playerPos - transform.position).magnitude < 4)
 		{
 			timerForPuddleSpawn += Time.deltaTime;
 		}

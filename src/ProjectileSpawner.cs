@@ -8,8 +8,7 @@ public class ProjectileSpawner : MonoBehaviour
 	}
 
 	/// <summary>
-	/// State 0 fires a fireball if the player is beyond 3; state 1 a shriek only between 6 and 12,
-	/// by origin-distance difference.
+	/// State 0 fires a fireball if the player is beyond 3; state 1 a shriek only between 6 and 12.
 	/// </summary>
 	public void Fire (int state)
 	{
@@ -17,7 +16,7 @@ public class ProjectileSpawner : MonoBehaviour
 
 		if (state == 0)
 		{
-			if (Mathf.Abs(transform.position.magnitude - PlayerScript.playerPos.magnitude) > 3f)
+			if ((transform.position - PlayerScript.playerPos).magnitude > 3f)
 			{
 				go = (GameObject)Instantiate(Resources.Load("FireBall"));
 				go.transform.position = transform.position;
@@ -26,7 +25,7 @@ public class ProjectileSpawner : MonoBehaviour
 		}
 		else if (state == 1)
 		{
-			if (Mathf.Abs(transform.position.magnitude - PlayerScript.playerPos.magnitude) > 6f && Mathf.Abs(transform.position.magnitude - PlayerScript.playerPos.magnitude) < 12f)
+			if ((transform.position - PlayerScript.playerPos).magnitude > 6f && (transform.position - PlayerScript.playerPos).magnitude < 12f)
 			{
 				go = (GameObject)Instantiate(Resources.Load("Shriek"));
 				// Height comes from the spawner's scale rather than its position.

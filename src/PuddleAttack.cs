@@ -29,8 +29,8 @@ public class PuddleAttack : MonoBehaviour {
             Destroy(player.GetComponent<HealthDebuff>());
         }
 
-        // Moving away by more than 12 in origin-distance terms removes the drain.
-        if (Mathf.Abs(transform.position.magnitude - PlayerScript.playerPos.magnitude) > 12)
+        // Moving more than 12 away from the puddle removes the drain.
+        if ((transform.position - PlayerScript.playerPos).magnitude > 12)
         {
             Destroy(player.GetComponent<HealthDebuff>());
         }

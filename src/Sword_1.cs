@@ -41,9 +41,7 @@ public class Sword_1 : MonoBehaviour, DamageDealer {
 		if (PlayerHeld && Input.GetKeyDown(UserInputs.MainAttk) && state == 0)
 		{
 			state = 1;
-			// Range is the difference of distances from the world origin, not the distance between
-			// sword and boss, so two far-apart points can pass.
-			if(Mathf.Abs(this.transform.position.magnitude - Boss_1.Position.magnitude) < 3)
+			if((this.transform.position - Boss_1.Position).magnitude < 3)
 			{
 				// Damage lands once at the start of the swing, not on contact.
 				Boss_1.effectHealth(-AttkDamage);

@@ -52,20 +52,25 @@ public class BossTests : Play
 		spawner.Fire(1);
 		Player.transform.position = new Vector3(0, 0, 16);
 		Run(1);
-		spawner.Fire(0);
 		spawner.Fire(1);
+		spawner.transform.position = new Vector3(0, 1, 17);
+		spawner.Fire(0);
 		Run(1);
 		Assert.Null(Spawned("Shriek"));
 		Assert.Null(Spawned("FireBall"));
-		Player.transform.position = new Vector3(0, 0, 10);
+		spawner.transform.position = new Vector3(0, 3.4f, 18);
+		// Off to the side, 11 away, though at much the same distance from the world origin.
+		Player.transform.position = new Vector3(10, 0, 14);
 		Run(1);
+		spawner.Fire(0);
 		spawner.Fire(1);
 		Run(1);
+		Assert.NotNull(Spawned("FireBall"));
 		var shriek = Spawned("Shriek").transform;
 		var start = shriek.position;
 		Run(6);
 		Assert.Equal(start.y, shriek.position.y, 4);
-		Assert.Equal(start.z - 2.5f, shriek.position.z, 3);
+		Assert.Equal(2.5f, (shriek.position - start).magnitude, 3);
 	}
 
 	[Fact]
@@ -117,7 +122,8 @@ public class BossTests : Play
 		var health = Player.health;
 		Run(30);
 		Assert.Equal(health - 8.5f, Player.health, 1);
-		Run(100, KeyCode.S, KeyCode.LeftShift);
+		// Off to the side: over 12 from the puddle, though not much further from the world origin.
+		Run(120, KeyCode.D, KeyCode.LeftShift);
 		Assert.Null(Player.GetComponent<HealthDebuff>());
 		Assert.Equal(32, Spawned("Puddle").transform.localScale.x);
 	}
@@ -127,6 +133,11 @@ public class BossTests : Play
 	{
 		Start(0);
 		UnityEngine.Object.Destroy(GameObject.Find("GUI"));
+		// Far behind the world origin, at about the boss's own distance from it.
+		Run(240, KeyCode.S);
+		Run(150);
+		Assert.Null(Spawned("Puddle"));
+		Player.transform.position = Vector3.zero;
 		Run(220, KeyCode.W);
 		Run(200);
 		var first = Spawned("Puddle");

@@ -59,7 +59,9 @@ public class PlayerTests : Play
 	public void SwordSwingsOutAndBackCostingStaminaAndCuttingTheBossInRange()
 	{
 		Start(0);
-		Run(240, KeyCode.W);
+		// Shots and a puddle wear the player down by the boss; without the HUD nothing pauses.
+		UnityEngine.Object.Destroy(GameObject.Find("GUI"));
+		Run(228, KeyCode.W);
 		Run(60);
 		var sword = Find<Sword_1>("Sword");
 		Run(1, KeyCode.Mouse0);
@@ -77,7 +79,9 @@ public class PlayerTests : Play
 	public void NoNewSwingMidWayAndNoCutOutOfRange()
 	{
 		Start(0);
-		Run(1);
+		// Far behind the world origin, at about the boss's own distance from it.
+		Run(240, KeyCode.S);
+		Run(60);
 		Run(1, KeyCode.Mouse0);
 		Run(1);
 		Run(1, KeyCode.Mouse0);
