@@ -6,8 +6,6 @@ using Xunit;
 
 public class BossTests : Play
 {
-	static GameObject Spawned(string name) => GameObject.Find(name + "(Clone)");
-
 	[Fact]
 	public void BossFiresFireballsOnItsTimer()
 	{

@@ -23,7 +23,7 @@ public class HudTests : Play
 		// A puddle is out when the player dies.
 		Run(220, KeyCode.W);
 		Run(200);
-		Assert.NotNull(GameObject.Find("Puddle(Clone)"));
+		Assert.NotNull(Spawned("Puddle"));
 		Player.EffectHealth(-100);
 		Run(1);
 		Assert.Equal(0, Time.timeScale);
@@ -36,7 +36,7 @@ public class HudTests : Play
 		Assert.False(Screen.showCursor);
 		Run(220, KeyCode.W);
 		Run(200);
-		Assert.NotNull(GameObject.Find("Puddle(Clone)"));
+		Assert.NotNull(Spawned("Puddle"));
 	}
 
 	[Fact]

@@ -30,6 +30,7 @@ public abstract class Play
 	}
 
 	protected static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+	protected static GameObject Spawned(string name) => GameObject.Find(name + "(Clone)");
 	protected static PlayerScript Player => Find<PlayerScript>("PlayerMain");
 	protected int Count(string text) => Log.Split(text).Length - 1;
 	protected string Log => log.ToString();
