@@ -34,11 +34,9 @@ public class Boss_1 : MonoBehaviour
 		health += amount;
 		if (amount < 0 && Time.time > lastPlay + 1.0f)
 		{
-			var range = Random.Range(0.9f, 1.15f);
-
 			source.clip = hit;
 
-			source.pitch = range;
+			source.pitch = Random.Range(0.9f, 1.15f);
 			source.Play();
 			lastPlay = Time.time;
 		}
